@@ -144,6 +144,7 @@ public static class Level
 
 		GameObject vehicle = Box(Add("vehicle", new Vector3(-10, 1, 20), null, "digger"), 4, 2, 4);
 		vehicle.AddComponent<heicalcollision>().diggerIcon = diggerIcon;
+		main.AddComponent<CameraFollow>().target = vehicle.transform;
 		Box(Add("walker", new Vector3(-5, 1, 20), null, "Player"), 1, 2, 1);
 		Box(Add("wood", new Vector3(20, 3, 10)), 2, 1, 2).AddComponent<woodcol>();
 		Add("target", new Vector3(-25, 5, 40)).AddComponent<targetrotate>();

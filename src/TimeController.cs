@@ -206,6 +206,16 @@ public class TimeController : MonoBehaviour {
 		fire.SetActive (true);
 		firepause.SetActive (false);
 	}
+	IEnumerator fixcran()
+	{
+		// Waits while the fix animation plays, then shows the fixed crane in its place.
+		while(fixAnim.animation.isPlaying)
+		{
+			yield return null;
+		}
+		fixAnim.SetActive (false);
+		mycrane.SetActive (true);
+	}
 	IEnumerator Delay(float t)
 	{
 		yield return new WaitForSeconds(t);

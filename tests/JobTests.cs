@@ -122,6 +122,54 @@ public class JobTests
 	}
 
 	[Fact]
+	public void FixButtonPlaysTheAnimationThenFixesTheCrane()
+	{
+		Start();
+		TimeController timer = OnCamera<TimeController>();
+		Click(timer.fixCrane);
+		Assert.False(timer.fixCrane.activeSelf);
+		Assert.True(timer.fixAnim.animation.isPlaying);
+		Engine.Run(1.9f);
+		Assert.False(timer.mycrane.activeSelf);
+		Engine.Run(0.2f);
+		Assert.False(timer.fixAnim.activeSelf);
+		Assert.True(timer.mycrane.activeSelf);
+	}
+
+	/// <summary>The driver is in: icon hidden, driver and controls shown, and the camera follows the vehicle without turning.</summary>
+	static void AssertDriverIn(TimeController timer, Transform vehicle)
+	{
+		Assert.False(timer.diggerIcon.activeSelf);
+		Assert.True(timer.pizzaboy.activeSelf);
+		Assert.True(timer.controls.activeSelf);
+		Vector3 offset = timer.transform.position - vehicle.position;
+		vehicle.position = vehicle.position + new Vector3(5, 0, 10);
+		Engine.Frame();
+		Assert.Equal(offset.ToString(), (timer.transform.position - vehicle.position).ToString());
+		Assert.Equal(Vector3.forward.ToString(), timer.transform.forward.ToString());
+	}
+
+	[Fact]
+	public void TapOnTheVehiclePutsTheDriverIn()
+	{
+		Start();
+		GameObject vehicle = Find("vehicle");
+		Click(vehicle);
+		AssertDriverIn(OnCamera<TimeController>(), vehicle.transform);
+	}
+
+	[Fact]
+	public void WalkerReachingTheVehiclePutsTheDriverIn()
+	{
+		Start();
+		Transform vehicle = Find("vehicle").transform;
+		Find("walker").transform.position = vehicle.position;
+		Engine.Run(0.1f);
+		Assert.False(heicalcollision.pizzaboy);
+		AssertDriverIn(OnCamera<TimeController>(), vehicle);
+	}
+
+	[Fact]
 	public void BackKeyLoadsLevelZero()
 	{
 		Start();
@@ -162,6 +210,24 @@ public class JobTests
 		Assert.Equal(1, sphereray.countertank2);
 		Assert.True(tank2.transform.GetChild(0).gameObject.activeSelf);
 		Assert.Contains(Engine.Live, g => g.name == "chunks");
+	}
+
+	[Fact]
+	public void EachSideRayCountsOneHitOnTheTankItMeets()
+	{
+		Start();
+		// The shell flies along -x, +x and -z toward the wood, and meets a tank on its way with its
+		// left, right and back ray.
+		Vector3[] woods = { new Vector3(-30, 2.5f, 3), new Vector3(30, 2.5f, 3), new Vector3(0, 2.5f, -30) };
+		Vector3[] tanks = { new Vector3(-15, 2.5f, 3), new Vector3(15, 2.5f, 3), new Vector3(0, 2.5f, -15) };
+		for (int i = 0; i < 3; i++)
+		{
+			Find("wood").transform.position = woods[i];
+			Find("tank" + (i + 3)).transform.position = tanks[i];
+			Click(Find("wood"));
+			Engine.Run(1.5f);
+		}
+		Assert.Equal(new[] { 0, 1, 1, 1 }, new[] { sphereray.countertank2, sphereray.countertank3, sphereray.countertank4, sphereray.countertank5 });
 	}
 
 	[Fact]

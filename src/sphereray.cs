@@ -13,7 +13,7 @@ public class sphereray : MonoBehaviour
 	RaycastHit backhit;
 	Ray ray;
 	/// <summary>
-	/// Shared latch: once set by a front, back or right hit, no side registers another hit until
+	/// Shared latch: once set by a hit from any side, no side registers another hit until
 	/// something resets it; Start sets it to false.
 	/// </summary>
 	public static bool chunksstop;
@@ -148,8 +148,6 @@ public class sphereray : MonoBehaviour
 		
 		Vector3 un2 = transform.TransformDirection(Vector3.back);
 		Debug.DrawRay(transform.position+new Vector3(backoffSets.x, backoffSets.y, backoffSets.z), un2, Color.red);
-		// The back ray stores its result in backhit, but the counting below reads hit, the front
-		// ray's last result.
 		if(Physics.Raycast(transform.position+new Vector3(backoffSets.x, backoffSets.y, backoffSets.z),un2,out backhit,2))
 		{
 			
@@ -158,31 +156,31 @@ public class sphereray : MonoBehaviour
 			{
 				print ("hittt");
 				chunksstop=true;
-				if(hit.collider.tag=="tank")
+				if(backhit.collider.tag=="tank")
 				{
 				}
-				if(hit.collider.name=="tank2")
+				if(backhit.collider.name=="tank2")
 				{
 					countertank2++;
 					print ("counter 2 "+countertank2);
 				}
 					
-				if(hit.collider.name=="tank3")
+				if(backhit.collider.name=="tank3")
 				{
 					countertank3++;
 					print ("counter 3 "+countertank3);
 				}
-				if(hit.collider.name=="tank4")
+				if(backhit.collider.name=="tank4")
 				{
 					countertank4++;
 					print ("counter 4 "+countertank4);
 				}
-				if(hit.collider.name=="tank5")
+				if(backhit.collider.name=="tank5")
 				{
 					countertank5++;
 					print ("counter 5 "+countertank5);
 				}
-				if(hit.collider.name=="tank6")
+				if(backhit.collider.name=="tank6")
 				{
 					countertank6++;
 					print ("counter 6 "+countertank6);
@@ -203,35 +201,34 @@ public class sphereray : MonoBehaviour
 			
 			if(!chunksstop && (lefthit.collider.tag != "ground") && (lefthit.collider.tag != "extra"))
 			{
-				// The left ray spawns chunks but does not set chunksstop, so it can fire again on
-				// every frame the ray touches something.
 				clone = Instantiate(chunks, lefthit.collider.transform.position, transform.rotation)as GameObject;
 				print ("hittt");
-				if(hit.collider.tag=="tank")
+				chunksstop=true;
+				if(lefthit.collider.tag=="tank")
 				{
 				}	
-				if(hit.collider.name=="tank2")
+				if(lefthit.collider.name=="tank2")
 				{
 					countertank2++;
 					print ("counter 2 "+countertank2);
 				}
 					
-				if(hit.collider.name=="tank3")
+				if(lefthit.collider.name=="tank3")
 				{
 					countertank3++;
 					print ("counter 3 "+countertank3);
 				}
-				if(hit.collider.name=="tank4")
+				if(lefthit.collider.name=="tank4")
 				{
 					countertank4++;
 					print ("counter 4 "+countertank4);
 				}
-				if(hit.collider.name=="tank5")
+				if(lefthit.collider.name=="tank5")
 				{
 					countertank5++;
 					print ("counter 5 "+countertank5);
 				}
-				if(hit.collider.name=="tank6")
+				if(lefthit.collider.name=="tank6")
 				{
 					countertank6++;
 					print ("counter 6 "+countertank6);
@@ -248,40 +245,39 @@ public class sphereray : MonoBehaviour
 		{
 			
 			print ("sssss"+ritehit.collider.name);
-			// As with the back ray, the condition tests ritehit but the counters below read hit.
 			if(!chunksstop && (ritehit.collider.tag != "ground") && (ritehit.collider.tag != "extra"))
 			{
 				print ("hittt");
 				chunksstop=true;
-				if(hit.collider.tag=="tank")
+				if(ritehit.collider.tag=="tank")
 				{
 				}
 				else{
-				print (hit.collider.name);				
+				print (ritehit.collider.name);				
 				}
 				
-				if(hit.collider.name=="tank2")
+				if(ritehit.collider.name=="tank2")
 				{
 					countertank2++;
 					print ("counter 2 "+countertank2);
 				}
 					
-				if(hit.collider.name=="tank3")
+				if(ritehit.collider.name=="tank3")
 				{
 					countertank3++;
 					print ("counter 3 "+countertank3);
 				}
-				if(hit.collider.name=="tank4")
+				if(ritehit.collider.name=="tank4")
 				{
 					countertank4++;
 					print ("counter 4 "+countertank4);
 				}
-				if(hit.collider.name=="tank5")
+				if(ritehit.collider.name=="tank5")
 				{
 					countertank5++;
 					print ("counter 5 "+countertank5);
 				}
-				if(hit.collider.name=="tank6")
+				if(ritehit.collider.name=="tank6")
 				{
 					countertank6++;
 					print ("counter 6 "+countertank6);
