@@ -96,7 +96,7 @@ namespace UnityEngine
 			while ((fixedSteps + 1) * (double)FrameLength <= Time.now + 1e-9)
 			{
 				fixedSteps++;
-				foreach (MonoBehaviour s in Scripts())
+				foreach (MonoBehaviour s in scripts)
 					if (s.started && Runs(s))
 						s.Call("FixedUpdate");
 			}
