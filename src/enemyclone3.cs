@@ -2,11 +2,12 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The missile that tankdistance3 fires: its front ray flags hittank when it reaches the player
+/// The missile that tankdistance3 fires: its front ray flags hittank once when it reaches the player
 /// ("tank1"), and stops the missile.
 /// </summary>
 public class enemyclone3 : MonoBehaviour {
 	
+	public static bool chunksstop= false;
 	RaycastHit hit;
 	public static bool hittank;
 	public GameObject chunks;
@@ -15,6 +16,7 @@ public class enemyclone3 : MonoBehaviour {
 
 	void Start() 
 	{
+		chunksstop= false;
 		hittank= false;
 	}
 
@@ -23,8 +25,9 @@ public class enemyclone3 : MonoBehaviour {
 		Vector3 fwd = transform.TransformDirection (Vector3.forward*10);
 		if(Physics.Raycast(transform.position+frontoffSets,fwd,out hit, 2 ))
 		{
-			if(hit.collider.name=="tank1")
+			if(!chunksstop && hit.collider.name=="tank1")
 			{
+				chunksstop=true;
 				clone=Instantiate(chunks, hit.collider.transform.position, transform.rotation)as GameObject;
 				tankdistance3.stopclone2= true;
 				hittank=true;

@@ -45,9 +45,10 @@ public class enemyclone4 : MonoBehaviour {
 		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z),fwd,out hit, 2 ))
 		{
 			print("sssss"+hit.collider.name);
-			// Matches by exact name, and spawns again on each frame the tank stays in reach.
-			if(hit.collider.name=="tank1")
+			// Matches by exact name, once for each missile.
+			if(!chunksstop && hit.collider.name=="tank1")
 			{
+				chunksstop=true;
 				clone=Instantiate(chunks, hit.collider.transform.position, transform.rotation)as GameObject;
 				tankdistance4.stopclone2= true;
 				hittank=true;

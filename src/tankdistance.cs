@@ -135,6 +135,7 @@ public class tankdistance : MonoBehaviour
 	
 			
 			
+			Destroy(clone2, 0.0f);
 			// Spawned at tank2cube with this script object's rotation, not the enemy tank's.
 			clone2 = Instantiate(firemissile, tank2cube.transform.position, transform.rotation)as GameObject;
 			

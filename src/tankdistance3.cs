@@ -130,6 +130,7 @@ public class tankdistance3 : MonoBehaviour
 	
 			
 			
+			Destroy(clone2, 0.0f);
 			clone2 = Instantiate(firemissile, tank2cube.transform.position, transform.rotation)as GameObject;
 			
 			

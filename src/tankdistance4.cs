@@ -127,6 +127,7 @@ public class tankdistance4 : MonoBehaviour
 	
 			
 			
+			Destroy(clone2, 0.0f);
 			clone2 = Instantiate(firemissile, tank2cube.transform.position, transform.rotation)as GameObject;
 
 			checker2 = true;

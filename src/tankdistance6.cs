@@ -95,6 +95,7 @@ public class tankdistance6 : MonoBehaviour {
 		{	
 			
 				
+				Destroy(clone2,0);
 				clone2=(GameObject)Instantiate(firemissile,tank2cube.transform.position,transform.rotation);
 				checker2=true;
 				checker=false;
