@@ -39,10 +39,10 @@ public class enemyclone4 : MonoBehaviour {
 	void Update () 
 	{
 		Vector3 fwd = transform.TransformDirection (Vector3.forward*10);
-		Debug.DrawRay (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z),fwd ,Color.red);
+		Debug.DrawRay (transform.position+frontoffSets,fwd ,Color.red);
 		// Hits count only within 2 units, though the drawn ray is 10 long because fwd is scaled by
 		// 10.
-		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z),fwd,out hit, 2 ))
+		if(Physics.Raycast(transform.position+frontoffSets,fwd,out hit, 2 ))
 		{
 			print("sssss"+hit.collider.name);
 			// Matches by exact name, once for each missile.

@@ -61,11 +61,11 @@ public class sphereray : MonoBehaviour
 	
 	//hit from front side
 		
-		Vector3 un1 = transform.TransformDirection(Vector3.forward);
+		Vector3 frontdir = transform.TransformDirection(Vector3.forward);
 		// The offset is added in world space, not rotated with the tank, while the ray direction
 		// is rotated with it.
-		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), un1, Color.red);
-		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z),un1,out hit,2))
+		Debug.DrawRay(transform.position+frontoffSets, frontdir, Color.red);
+		if(Physics.Raycast(transform.position+frontoffSets,frontdir,out hit,2))
 		{
 			print ("sssss"+hit.collider.name);
 			// Ground and props tagged extra are ignored so only tanks and other objects count as
@@ -146,9 +146,9 @@ public class sphereray : MonoBehaviour
 		
  //hit from back side
 		
-		Vector3 un2 = transform.TransformDirection(Vector3.back);
-		Debug.DrawRay(transform.position+new Vector3(backoffSets.x, backoffSets.y, backoffSets.z), un2, Color.red);
-		if(Physics.Raycast(transform.position+new Vector3(backoffSets.x, backoffSets.y, backoffSets.z),un2,out backhit,2))
+		Vector3 backdir = transform.TransformDirection(Vector3.back);
+		Debug.DrawRay(transform.position+backoffSets, backdir, Color.red);
+		if(Physics.Raycast(transform.position+backoffSets,backdir,out backhit,2))
 		{
 			
 			print ("sssss"+backhit.collider.name);
@@ -191,9 +191,9 @@ public class sphereray : MonoBehaviour
 		
  //hit from left side
 		
-		Vector3 un3 = transform.TransformDirection(Vector3.left);
-		Debug.DrawRay(transform.position+new Vector3(leftoffSets.x, leftoffSets.y, leftoffSets.z), un3, Color.red);
-		if(Physics.Raycast(transform.position+new Vector3(leftoffSets.x, leftoffSets.y, leftoffSets.z),un3,out lefthit,2))
+		Vector3 leftdir = transform.TransformDirection(Vector3.left);
+		Debug.DrawRay(transform.position+leftoffSets, leftdir, Color.red);
+		if(Physics.Raycast(transform.position+leftoffSets,leftdir,out lefthit,2))
 		{
 			
 			print ("sssss"+lefthit.collider.name);
@@ -239,9 +239,9 @@ public class sphereray : MonoBehaviour
 		
  //hit from rite side
 		
-		Vector3 un4 = transform.TransformDirection(Vector3.right);
-		Debug.DrawRay(transform.position+new Vector3(riteoffSets.x, riteoffSets.y, riteoffSets.z), un4, Color.red);
-		if(Physics.Raycast(transform.position+new Vector3(riteoffSets.x, riteoffSets.y, riteoffSets.z),un4,out ritehit,2))
+		Vector3 ritedir = transform.TransformDirection(Vector3.right);
+		Debug.DrawRay(transform.position+riteoffSets, ritedir, Color.red);
+		if(Physics.Raycast(transform.position+riteoffSets,ritedir,out ritehit,2))
 		{
 			
 			print ("sssss"+ritehit.collider.name);
