@@ -83,11 +83,11 @@ public class tankdistance6 : MonoBehaviour {
 			
 			
 				
-				float some=speed2*Time.deltaTime;
+				float step=speed2*Time.deltaTime;
 				if(!stopclone2)
 				{
 					// The missile homes in on the player's current position each frame.
-					clone2.transform.position=Vector3.MoveTowards(clone2.transform.position,tank.transform.position,some);
+					clone2.transform.position=Vector3.MoveTowards(clone2.transform.position,tank.transform.position,step);
 				}
 				checker=false;		
 		}

@@ -7,12 +7,12 @@ using System.Collections;
 public class woodcol : MonoBehaviour {
 #region Cameras
 	Camera cam;
-	bool b;
+	bool adShown;
 #endregion
 	// Use this for initialization
 	void Start () {
 		cam=GameObject.FindWithTag("MainCamera").camera;
-		b=false;
+		adShown=false;
 	}
 	
 	// Update is called once per frame
@@ -35,11 +35,11 @@ public class woodcol : MonoBehaviour {
 		Time.timeScale=0;
 		Debug.Log("level failed");
 		cam.GetComponent<GameDialogs>().Dia_Failed();
-		// b makes sure the ad is shown at most once per collision sequence.
-		if(b==false)
+		// adShown makes sure the ad is shown at most once per collision sequence.
+		if(adShown==false)
 		{
 			AdNetwork.showChartboost("Default");
-			b=true;
+			adShown=true;
 		}
 	}
 }
