@@ -39,9 +39,9 @@ public class firearea : MonoBehaviour
 				int x = Screen.width / 2;
 				int y = Screen.height / 2;
 				
-				Ray Ray = camera.ScreenPointToRay (new Vector3 (x, y));
-				Debug.DrawRay (Ray.origin, Ray.direction * 1000, new Color(1,0.922f,0.016f,1));
-				if (Physics.Raycast (Ray, out hit)) 
+				ray = camera.ScreenPointToRay (new Vector3 (x, y));
+				Debug.DrawRay (ray.origin, ray.direction * 1000, Color.yellow);
+				if (Physics.Raycast (ray, out hit)) 
 				{
 				}
 				
@@ -57,10 +57,10 @@ public class firearea : MonoBehaviour
 		
 
 		
-				Ray = cam.ScreenPointToRay (Input.mousePosition);
+				ray = cam.ScreenPointToRay (Input.mousePosition);
 				if (Input.GetMouseButtonDown (0))
 				{
-						if (Physics.Raycast (Ray, out hit)) 
+						if (Physics.Raycast (ray, out hit)) 
 						{
 								if (hit.collider.tag != "ground" && hit.collider.tag != "extra" && Time.time > nextfire) 
 								{

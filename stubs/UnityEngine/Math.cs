@@ -117,6 +117,7 @@ namespace UnityEngine
 		}
 
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
+		public static Color yellow { get { return new Color(1, 0.922f, 0.016f, 1); } }
 	}
 
 	public struct Ray
