@@ -8,14 +8,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of JOBS.md, each on the level that the start builds, driven through the stand-in's
-/// input and frame loop as a user drives the start; then the rules that the jobs rest on.
+/// One test for each thing the level does, on the level that the start builds, driven through the
+/// stand-in's input and frame loop as a user drives the start; then the rules that these rest on.
 /// </summary>
-public class JobTests
+public class LevelTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests()
+	public LevelTests()
 	{
 		Console.SetOut(output);
 		Engine.Reset();
